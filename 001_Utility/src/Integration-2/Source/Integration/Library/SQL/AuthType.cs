@@ -1,0 +1,11 @@
+namespace ABS.WAPRO.IntegrationLibrary.SQL
+{
+    /// <summary>
+    /// Sposób logowania do serwera SQL
+    /// </summary>
+    public enum AuthType
+    {
+        Internal,
+        Domain
+    }
+}
