@@ -104,7 +104,7 @@ namespace MineLix
             dbreg.SetValue("Server", VerDataCon.SetCryptData(server, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);
             dbreg.SetValue("CentralBase", VerDataCon.SetCryptData(centralBase, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary); ;
             dbreg.SetValue("MobileBase", VerDataCon.SetCryptData(mobileBase, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);  ;
-            dbreg.SetValue("Status", 1, RegistryValueKind.String); 
+            dbreg.SetValue("Status", "1", RegistryValueKind.String); 
             dbreg.SetValue("Encrypt", VerDataCon.SetCryptData(strEncrypt, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);
             dbreg.SetValue("TrustCert", VerDataCon.SetCryptData(strTrustCert, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);
         }
