@@ -96,7 +96,12 @@ namespace ABS.WAPRO.IntegrationLibrary
             this.Text = caption;
             _lblMessage.Size = TextRenderer.MeasureText(_lblMessage.Text, _lblMessage.Font, new Size(400, 0), TextFormatFlags.WordBreak);
             this.ClientSize = new Size(_lblMessage.Right + 16, Math.Max(_lblMessage.Bottom, _pictureIcon.Bottom) + 16 + _panelButtons.Height);
-            return owner != null ? ShowDialog(owner) : ShowDialog();
+            if (owner == null)
+            {
+                this.StartPosition = FormStartPosition.CenterScreen;
+                return ShowDialog();
+            }
+            return ShowDialog(owner);
         }
 
         private void InitializeComponent()
