@@ -99,15 +99,15 @@ namespace KonfiguratorTests
         [Fact]
         public void ServiceLogsAreFilteredByTimeNewestFirstAndLimited()
         {
+            MobileScheduler.Program.Log(EventLogEntryType.Information, "Informacja testowa");
+            MobileScheduler.Program.Log(EventLogEntryType.Warning, "Ostrzeżenie testowe");
+            MobileScheduler.Program.Log(EventLogEntryType.Error, "Błąd testowy");
             string old = "Stary wpis " + Guid.NewGuid();
             MobileScheduler.Program.Log(EventLogEntryType.Information, old);
             string folder = Path.Combine(Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring("local:".Length), "Application");
             string oldFile = Directory.GetFiles(folder, "*.log").Single(file => File.ReadAllText(file).Contains(old));
             File.WriteAllText(oldFile, Regex.Replace(File.ReadAllText(oldFile), @"TimeGenerated: \d+",
                 "TimeGenerated: " + DateTime.Now.AddDays(-2).ToString("yyyyMMddHHmmssfff")));
-            MobileScheduler.Program.Log(EventLogEntryType.Information, "Informacja testowa");
-            MobileScheduler.Program.Log(EventLogEntryType.Warning, "Ostrzeżenie testowe");
-            MobileScheduler.Program.Log(EventLogEntryType.Error, "Błąd testowy");
 
             using (ServiceOptionsControl serviceOptions = new ServiceOptionsControl())
             {
@@ -116,7 +116,9 @@ namespace KonfiguratorTests
                 Assert.Equal("Błąd testowy", lastDay.Rows[0]["Message"]);
                 Assert.DoesNotContain(lastDay.Rows.Cast<DataRow>(), row => row["Message"].Equals(old));
 
-                Assert.Contains(serviceOptions.GetServiceLogs(DateTime.Now.AddDays(-30), 0).Rows.Cast<DataRow>(), row => row["Message"].Equals(old));
+                DataTable lastMonth = serviceOptions.GetServiceLogs(DateTime.Now.AddDays(-30), 0);
+                Assert.Equal("Błąd testowy", lastMonth.Rows[0]["Message"]);
+                Assert.Equal(old, lastMonth.Rows[lastMonth.Rows.Count - 1]["Message"]);
                 Assert.Equal(2, serviceOptions.GetServiceLogs(DateTime.Now.AddDays(-30), 2).Rows.Count);
             }
         }
