@@ -1,6 +1,4 @@
-using ALTETOR_VerDataCon;
 using Microsoft.Win32;
-using System.Data;
 
 namespace MineLix
 {

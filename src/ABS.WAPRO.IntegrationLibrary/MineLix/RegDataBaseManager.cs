@@ -36,13 +36,13 @@ namespace MineLix
                     dr["mobileBaseName"] = VerDataCon.GetUnCryptData((byte[])currReg.GetValue("MobileBase"), mainData.GetKey(), mainData.GetKeySec());
                     dr["UniqueId"] = name;
 
-                     if ((byte[])currReg.GetValue("Encrypt") != null)
-                         dr["encrypt"] = VerDataCon.GetUnCryptData((byte[])currReg.GetValue("Encrypt"), mainData.GetKey(), mainData.GetKeySec()).Equals("true") ? "true" : "false";
+                     if (currReg.GetValue("Encrypt") != null)
+                         dr["encrypt"] = VerDataCon.GetUnCryptData((byte[])currReg.GetValue("Encrypt"), mainData.GetKey(), mainData.GetKeySec()).Equals("true");
                     else
                         dr["encrypt"] = false;
 
-                    if ((byte[])currReg.GetValue("TrustCert") != null)
-                        dr["trustCert"] = VerDataCon.GetUnCryptData((byte[])currReg.GetValue("TrustCert"), mainData.GetKey(), mainData.GetKeySec()).Equals("true") ? "true" : "false";
+                    if (currReg.GetValue("TrustCert") != null)
+                        dr["trustCert"] = VerDataCon.GetUnCryptData((byte[])currReg.GetValue("TrustCert"), mainData.GetKey(), mainData.GetKeySec()).Equals("true");
                     else
                         dr["trustCert"] = false;
                     
@@ -102,8 +102,8 @@ namespace MineLix
             string strTrustCert = trustCert ? "true" : "false";
 
             dbreg.SetValue("Server", VerDataCon.SetCryptData(server, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);
-            dbreg.SetValue("CentralBase", VerDataCon.SetCryptData(centralBase, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary); ;
-            dbreg.SetValue("MobileBase", VerDataCon.SetCryptData(mobileBase, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);  ;
+            dbreg.SetValue("CentralBase", VerDataCon.SetCryptData(centralBase, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);
+            dbreg.SetValue("MobileBase", VerDataCon.SetCryptData(mobileBase, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);
             dbreg.SetValue("Status", "1", RegistryValueKind.String); 
             dbreg.SetValue("Encrypt", VerDataCon.SetCryptData(strEncrypt, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);
             dbreg.SetValue("TrustCert", VerDataCon.SetCryptData(strTrustCert, dataReg.GetKey(), dataReg.GetKeySec()), RegistryValueKind.Binary);

@@ -4,7 +4,7 @@ namespace LorveNia
 {
     public class Actions
     {
-        static System.Collections.Hashtable _htActions;
+        static Hashtable _htActions;
 
         static Actions()
         {
@@ -25,7 +25,7 @@ namespace LorveNia
             _htActions.Add(ActionType.CheckReplacement, "exec IntUserCustomerReplacement");
         }
 
-        public static string GetAction(Actions.ActionType type)
+        public static string GetAction(ActionType type)
         {
             if (_htActions.ContainsKey(type))
             {
