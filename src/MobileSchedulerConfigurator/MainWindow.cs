@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using ABS.WAPRO.IntegrationLibrary;
 using ABS.WAPRO.IntegrationLibrary.Controls;
-using MobileSchedulerConfigurator;
 using ABS.WAPRO.IntegrationLibrary.SQL;
 using System.Threading.Tasks;
 using System.Drawing;
@@ -36,9 +35,9 @@ namespace MobileSchedulerConfigurator
             Version version = assembly.GetName().Version;
             string appVers = string.Format("{0}.{1:00}.{2}", version.Major, version.Minor, version.Build);
             statusLabelVersionValue.Text = appVers;
-            System.Reflection.AssemblyCompanyAttribute fileVer = (System.Reflection.AssemblyCompanyAttribute)
+            System.Reflection.AssemblyCompanyAttribute companyAttribute = (System.Reflection.AssemblyCompanyAttribute)
               System.Attribute.GetCustomAttribute(assembly, typeof(System.Reflection.AssemblyCompanyAttribute));
-            string author = !string.IsNullOrEmpty(fileVer.Company) ? fileVer.Company : string.Empty;
+            string author = !string.IsNullOrEmpty(companyAttribute.Company) ? companyAttribute.Company : string.Empty;
             statusLabelAuthorValue.Text = author;
 
             ChangeSqlAccessType();
@@ -167,7 +166,7 @@ namespace MobileSchedulerConfigurator
             e.ThrowException = false;
         }
 
-        private void zamknijToolStripMenuItem_Click(object sender, EventArgs e)
+        private void menuItemClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -228,10 +227,10 @@ namespace MobileSchedulerConfigurator
                 {
                     if(parent.Items != null)
                     {
-                        foreach(ToolStripMenuItem children in parent.Items)
+                        foreach(ToolStripMenuItem child in parent.Items)
                         {
-                            if (children != item)
-                                ChangeChecked(children, false);
+                            if (child != item)
+                                ChangeChecked(child, false);
                         }
                     }
                 }
@@ -430,8 +429,8 @@ namespace MobileSchedulerConfigurator
             Hide();
             if (!_reczneZamkniecie)
             {
-                DlgLogin DLogin = new DlgLogin();
-                if (DLogin.ShowDialog(this) == DialogResult.OK)
+                DlgLogin dlgLogin = new DlgLogin();
+                if (dlgLogin.ShowDialog(this) == DialogResult.OK)
                 {
                     Show();
                     return;
@@ -445,13 +444,12 @@ namespace MobileSchedulerConfigurator
 
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void menuItemChangePassword_Click(object sender, EventArgs e)
         {
             var dlgPswChange = new DlgPswChange();
             if (dlgPswChange.ShowDialog(this) == DialogResult.OK)
             {
                 dlgPswChange.Dispose();
-                dlgPswChange = null;
                 MessageWindow.Show("Informacja", "Hasło zostało zmienione.", MessageBoxButtons.OK, MessageBoxIcon.Information, this);
             }
         }
@@ -719,14 +717,14 @@ namespace MobileSchedulerConfigurator
             this.menuItemChangePassword.Name = "menuItemChangePassword";
             this.menuItemChangePassword.Size = new System.Drawing.Size(195, 22);
             this.menuItemChangePassword.Text = "Zmień hasło...";
-            this.menuItemChangePassword.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.menuItemChangePassword.Click += new System.EventHandler(this.menuItemChangePassword_Click);
             // 
             // menuItemClose
             // 
             this.menuItemClose.Name = "menuItemClose";
             this.menuItemClose.Size = new System.Drawing.Size(195, 22);
             this.menuItemClose.Text = "Zamknij";
-            this.menuItemClose.Click += new System.EventHandler(this.zamknijToolStripMenuItem_Click);
+            this.menuItemClose.Click += new System.EventHandler(this.menuItemClose_Click);
             // 
             // _statusBar
             // 
